@@ -126,6 +126,7 @@ namespace SkypeSoho
          {
                 Rectangle res = Screen.PrimaryScreen.Bounds;
                 Point XYpo = new Point(res.Width - this.Size.Width - 200, Screen.PrimaryScreen.Bounds.Height - this.Size.Height - 200);
+                this.Location = XYpo;
          }
          else
          {

@@ -30,7 +30,13 @@ namespace SkypeSoho
 
         private void Form1_Load(object sender, EventArgs e)
         {
-            
+            // Mono raises Load again each time it remakes the window, as ShowInTaskbar in
+            // Form1_Resize does; the start runs once.
+            if (Connector != null)
+            {
+                return;
+            }
+
             //Single instance execution
             try
             {

@@ -75,4 +75,15 @@ public class FormTests
         Assert.Null(run.GetValue("Skype Call Recorder"));
     }
 
+    [Fact]
+    public void ClosingTheWindowHidesItToTheTray()
+    {
+        app.Ui(() => app.Form.Close());
+        Assert.False(app.Ui(() => app.Form.Visible));
+        Assert.Equal(FormWindowState.Minimized, app.Ui(() => app.Form.WindowState));
+
+        // what a double-click on the tray icon does
+        app.Ui(() => { app.Form.Show(); app.Form.WindowState = FormWindowState.Normal; });
+        Assert.True(app.Ui(() => app.Form.Visible && app.Form.WindowState == FormWindowState.Normal));
+    }
 }

@@ -123,6 +123,7 @@ namespace SkypeSoho
             {
                 Startup.Checked = true;
             }
+            key.Close();
             
             //Restore window position from the last session
          Point p = new Point(0, 0);
@@ -267,6 +268,7 @@ namespace SkypeSoho
             {
                 rk.DeleteValue("Skype Call Recorder", false);
             }
+            rk.Close();
         }
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace SkypeSoho
          private System.Windows.Forms.GroupBox groupBox1;
          private System.Windows.Forms.CheckBox Startup;
          private System.Windows.Forms.Button buttonOFF;
-         private System.Windows.Forms.Button button;
+         private System.Windows.Forms.Button buttonON;
          private System.Windows.Forms.ToolTip toolTip1;
          private System.Windows.Forms.Label label1;
          private System.Windows.Forms.TextBox folderTextBox;
@@ -70,7 +70,7 @@ namespace SkypeSoho
              this.linkLabel1 = new System.Windows.Forms.LinkLabel();
              this.playButton = new System.Windows.Forms.Button();
              this.buttonOFF = new System.Windows.Forms.Button();
-             this.button = new System.Windows.Forms.Button();
+             this.buttonON = new System.Windows.Forms.Button();
              this.groupBox1 = new System.Windows.Forms.GroupBox();
              this.label2 = new System.Windows.Forms.Label();
              this.groupBox3 = new System.Windows.Forms.GroupBox();
@@ -145,7 +145,7 @@ namespace SkypeSoho
              this.panel1.Controls.Add(this.linkLabel1);
              this.panel1.Controls.Add(this.playButton);
              this.panel1.Controls.Add(this.buttonOFF);
-             this.panel1.Controls.Add(this.button);
+             this.panel1.Controls.Add(this.buttonON);
              this.panel1.Controls.Add(this.groupBox1);
              this.panel1.Dock = System.Windows.Forms.DockStyle.Top;
              this.panel1.Location = new System.Drawing.Point(0, 0);
@@ -224,20 +224,20 @@ namespace SkypeSoho
              this.buttonOFF.UseVisualStyleBackColor = true;
              this.buttonOFF.Click += new System.EventHandler(this.buttonOFF_Click);
              // 
-             // button
+             // buttonON
              // 
-             this.button.BackColor = System.Drawing.SystemColors.Control;
-             this.button.FlatAppearance.BorderColor = System.Drawing.Color.WhiteSmoke;
-             this.button.FlatAppearance.BorderSize = 2;
-             this.button.Image = global::SkypeSoho.Properties.Resources.record48;
-             this.button.Location = new System.Drawing.Point(9, 5);
-             this.button.Margin = new System.Windows.Forms.Padding(2);
-             this.button.Name = "button";
-             this.button.Size = new System.Drawing.Size(55, 55);
-             this.button.TabIndex = 0;
-             this.toolTip1.SetToolTip(this.button, "Turn on recording");
-             this.button.UseVisualStyleBackColor = false;
-             this.button.Click += new System.EventHandler(this.button_Click);
+             this.buttonON.BackColor = System.Drawing.SystemColors.Control;
+             this.buttonON.FlatAppearance.BorderColor = System.Drawing.Color.WhiteSmoke;
+             this.buttonON.FlatAppearance.BorderSize = 2;
+             this.buttonON.Image = global::SkypeSoho.Properties.Resources.record48;
+             this.buttonON.Location = new System.Drawing.Point(9, 5);
+             this.buttonON.Margin = new System.Windows.Forms.Padding(2);
+             this.buttonON.Name = "buttonON";
+             this.buttonON.Size = new System.Drawing.Size(55, 55);
+             this.buttonON.TabIndex = 0;
+             this.toolTip1.SetToolTip(this.buttonON, "Turn on recording");
+             this.buttonON.UseVisualStyleBackColor = false;
+             this.buttonON.Click += new System.EventHandler(this.buttonON_Click);
              // 
              // groupBox1
              // 

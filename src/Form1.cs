@@ -234,7 +234,7 @@ namespace SkypeSoho
 
             StatusStripLabel.Text = "Recording: OFF";
             statusStrip.BackColor = Color.Red;
-            button.FlatStyle = FlatStyle.Standard;
+            buttonON.FlatStyle = FlatStyle.Standard;
             buttonOFF.FlatStyle = FlatStyle.Flat;
             Recorder.StopRecordingAll(false);
         }
@@ -248,7 +248,7 @@ namespace SkypeSoho
             //Begin Recording on call event
             StatusStripLabel.Text = "Recording: ON";
             statusStrip.BackColor = SystemColors.Control;
-            button.FlatStyle = FlatStyle.Flat;
+            buttonON.FlatStyle = FlatStyle.Flat;
             buttonOFF.FlatStyle = FlatStyle.Standard;
             Recorder.StartRecordingAll();
         }
@@ -274,7 +274,7 @@ namespace SkypeSoho
         /// <summary>
         /// Acts only on a real change, so a second click does not save the setting again.
         /// </summary>
-        private void button_Click(object sender, EventArgs e)
+        private void buttonON_Click(object sender, EventArgs e)
         {
             if (!Settings.Default.RecordingOn)
             {

@@ -39,7 +39,7 @@ public class FormTests
     [Fact]
     public void RecordAndStopButtonsTurnRecordingOnAndOff()
     {
-        app.Ui(() => app.Find<Button>("button").PerformClick());
+        app.Ui(() => app.Find<Button>("buttonON").PerformClick());
         Assert.Equal("Recording: ON", app.Status());
         Assert.True(Settings.Default.RecordingOn);
         Assert.Equal("ON", app.Form.Recorder.RecorderStatus);

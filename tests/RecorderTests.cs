@@ -23,7 +23,7 @@ public class RecorderTests
         string handle = "caller" + kbps;
         app.Ui(() => app.Find<RadioButton>(mode).Checked = true);
         app.Ui(() => app.Find<RadioButton>(bitrate).Checked = true);
-        app.Ui(() => app.Find<Button>("button").PerformClick());
+        app.Ui(() => app.Find<Button>("buttonON").PerformClick());
         Hangup(Call(handle));
         app.Ui(() => app.Find<Button>("buttonOFF").PerformClick());
 
@@ -49,7 +49,7 @@ public class RecorderTests
     [Fact]
     public void StopButtonInTheMiddleOfACallFinishesItsMp3()
     {
-        app.Ui(() => app.Find<Button>("button").PerformClick());
+        app.Ui(() => app.Find<Button>("buttonON").PerformClick());
         int id = Call("stopped");
         app.Ui(() => app.Find<Button>("buttonOFF").PerformClick());
         Assert.Single(Directory.GetFiles(Settings.Default.MP3Path, "* stopped.mp3"));

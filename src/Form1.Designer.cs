@@ -29,7 +29,7 @@ namespace SkypeSoho
          private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog;
          private System.Windows.Forms.Button FolderButton;
          private System.Windows.Forms.Button playButton;
-         private System.Windows.Forms.LinkLabel linkLabel1;
+         private System.Windows.Forms.LinkLabel helpLinkLabel;
          private System.Windows.Forms.ContextMenuStrip trayIconContextMenu;
          private System.Windows.Forms.ToolStripMenuItem Exit;
          private System.Windows.Forms.LinkLabel exitLinkLabel;
@@ -67,7 +67,7 @@ namespace SkypeSoho
              this.webBrowser1 = new System.Windows.Forms.WebBrowser();
              this.aboutLinkLabel = new System.Windows.Forms.LinkLabel();
              this.exitLinkLabel = new System.Windows.Forms.LinkLabel();
-             this.linkLabel1 = new System.Windows.Forms.LinkLabel();
+             this.helpLinkLabel = new System.Windows.Forms.LinkLabel();
              this.playButton = new System.Windows.Forms.Button();
              this.buttonOFF = new System.Windows.Forms.Button();
              this.buttonON = new System.Windows.Forms.Button();
@@ -120,7 +120,7 @@ namespace SkypeSoho
              this.trayIcon.Icon = ((System.Drawing.Icon)(resources.GetObject("trayIcon.Icon")));
              this.trayIcon.Text = "SkypeCallRecorder";
              this.trayIcon.Visible = true;
-             this.trayIcon.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.notifyIcon1_MouseDoubleClick);
+             this.trayIcon.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.trayIcon_MouseDoubleClick);
              // 
              // trayIconContextMenu
              // 
@@ -142,7 +142,7 @@ namespace SkypeSoho
              this.panel1.Controls.Add(this.webBrowser1);
              this.panel1.Controls.Add(this.aboutLinkLabel);
              this.panel1.Controls.Add(this.exitLinkLabel);
-             this.panel1.Controls.Add(this.linkLabel1);
+             this.panel1.Controls.Add(this.helpLinkLabel);
              this.panel1.Controls.Add(this.playButton);
              this.panel1.Controls.Add(this.buttonOFF);
              this.panel1.Controls.Add(this.buttonON);
@@ -188,16 +188,16 @@ namespace SkypeSoho
              this.exitLinkLabel.Text = "Exit";
              this.exitLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.exitLinkLabel_LinkClicked);
              // 
-             // linkLabel1
+             // helpLinkLabel
              // 
-             this.linkLabel1.AutoSize = true;
-             this.linkLabel1.Location = new System.Drawing.Point(506, 26);
-             this.linkLabel1.Name = "linkLabel1";
-             this.linkLabel1.Size = new System.Drawing.Size(28, 13);
-             this.linkLabel1.TabIndex = 6;
-             this.linkLabel1.TabStop = true;
-             this.linkLabel1.Text = "Help";
-             this.linkLabel1.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+             this.helpLinkLabel.AutoSize = true;
+             this.helpLinkLabel.Location = new System.Drawing.Point(506, 26);
+             this.helpLinkLabel.Name = "helpLinkLabel";
+             this.helpLinkLabel.Size = new System.Drawing.Size(28, 13);
+             this.helpLinkLabel.TabIndex = 6;
+             this.helpLinkLabel.TabStop = true;
+             this.helpLinkLabel.Text = "Help";
+             this.helpLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.helpLinkLabel_LinkClicked);
              // 
              // playButton
              // 
@@ -370,7 +370,7 @@ namespace SkypeSoho
              this.modeMonoRadioButton.TabStop = true;
              this.modeMonoRadioButton.Text = "Mono";
              this.modeMonoRadioButton.UseVisualStyleBackColor = true;
-             this.modeMonoRadioButton.CheckedChanged += new System.EventHandler(this.radioButton1_CheckedChanged);
+             this.modeMonoRadioButton.CheckedChanged += new System.EventHandler(this.modeMonoRadioButton_CheckedChanged);
              // 
              // label1
              // 

@@ -172,7 +172,7 @@ namespace SkypeSoho
                     modeMonoRadioButton.Checked = true;
                     // Writes 3 over an unrecognised nMode so the ini matches the checked Mono
                     // button.
-                    radioButton1_CheckedChanged(sender, e);
+                    modeMonoRadioButton_CheckedChanged(sender, e);
                     break;
             }
 
@@ -351,12 +351,12 @@ namespace SkypeSoho
             Process.Start(Settings.Default.MP3Path);
         }
 
-        private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void helpLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             Process.Start("http://vendor-site.example/skyperecorderhelp/");
         }
 
-        private void notifyIcon1_MouseDoubleClick(object sender, MouseEventArgs e)
+        private void trayIcon_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             this.Show();
             this.WindowState = FormWindowState.Normal;
@@ -503,7 +503,7 @@ namespace SkypeSoho
         /// Both the newly checked and the unchecked button raise CheckedChanged; the Checked guard
         /// makes only the checked one write. nMode 3 is Mono.
         /// </summary>
-        private void radioButton1_CheckedChanged(object sender, EventArgs e)
+        private void modeMonoRadioButton_CheckedChanged(object sender, EventArgs e)
         {
             if (modeMonoRadioButton.Checked)
             {

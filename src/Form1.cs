@@ -190,10 +190,10 @@ namespace SkypeSoho
             // retrieve a string value from the Ini by specifying the Section 
             string strValue = ini.IniReadValue("Lame Config", "dwBitrate");
             // convert the string to an integer value
-            int iMode = int.Parse(strValue);
+            int iBitrate = int.Parse(strValue);
             
             // Same pattern for dwBitrate. Any value other than 32, 64 or 128 is replaced by 64.
-            switch (iMode)
+            switch (iBitrate)
             {
                 case 32:
                     bit32RadioButton.Checked = true;
@@ -527,10 +527,10 @@ namespace SkypeSoho
         {
                // Open the file, first of all ;-)
                     // Get executable path
-                    string executableFile = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
+                    string executableFolder = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
                     // Create the ini file path
 
-                    string confFile = Path.Combine(executableFile, "MP3Recorder.ini");
+                    string confFile = Path.Combine(executableFolder, "MP3Recorder.ini");
                     IniFile ini = new IniFile(confFile);
                     return ini;
         }

@@ -126,10 +126,8 @@ namespace SkypeSoho
             key.Close();
             
             //Restore window position from the last session
-         Point p = new Point(0, 0);
-
             // A saved position of (0,0) counts as no position saved yet.
-            if (Settings.Default.StartXYpos == p)
+            if (Settings.Default.StartXYpos == Point.Empty)
          {
                 Rectangle res = Screen.PrimaryScreen.Bounds;
                 Point XYpo = new Point(res.Width - this.Size.Width - 200, Screen.PrimaryScreen.Bounds.Height - this.Size.Height - 200);
@@ -262,7 +260,7 @@ namespace SkypeSoho
             RegistryKey rk = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
             if (Startup.Checked)
             {
-                rk.SetValue("Skype Call Recorder", Application.ExecutablePath.ToString());
+                rk.SetValue("Skype Call Recorder", Application.ExecutablePath);
             }
             else
             {
@@ -531,8 +529,7 @@ namespace SkypeSoho
                     // Create the ini file path
 
                     string confFile = Path.Combine(executableFolder, "MP3Recorder.ini");
-                    IniFile ini = new IniFile(confFile);
-                    return ini;
+                    return new IniFile(confFile);
         }
 
         /// <summary>
